@@ -21,11 +21,11 @@ namespace App.UsageAst {
                 case 1: {
                     var uAstBuilder1 = (Fake.Core.CommandLineParsing.UsageAstBuilder.Ano) _this;
                     num = 1;
-                    // The fold order is part of the value: keq is mixed in before the title.
+                    // The fold order is part of the value: the options are mixed in before the title.
                     // Swapping the two steps changes every hash for this case.
                     num = -1640531527 + (LanguagePrimitives.HashCompare
                             .GenericHashWithComparerIntrinsic<Fake.Core.CommandLineParsing.SafeOptions>(comp,
-                                uAstBuilder1.keq) + ((num << 6) + (num >> 2)));
+                                uAstBuilder1.options) + ((num << 6) + (num >> 2)));
                     int num1 = -1640531527;
                     string str = uAstBuilder1._title;
                     int num2;
@@ -46,34 +46,34 @@ namespace App.UsageAst {
                     num = 2;
                     num = -1640531527 + (LanguagePrimitives.HashCompare
                             .GenericHashWithComparerIntrinsic<Fake.Core.CommandLineParsing.SafeOptions>(comp,
-                                uAstBuilder2.kes) + ((num << 6) + (num >> 2)));
+                                uAstBuilder2.options) + ((num << 6) + (num >> 2)));
                     return num;
                 }
                 case 3: {
                     var uAstBuilder3 = (Fake.Core.CommandLineParsing.UsageAstBuilder.Lop) _this;
                     num = 3;
-                    num = -1640531527 + (uAstBuilder3.keu.GetHashCode(comp) + ((num << 6) + (num >> 2)));
+                    num = -1640531527 + (uAstBuilder3.option.GetHashCode(comp) + ((num << 6) + (num >> 2)));
                     return num;
                 }
                 case 4: {
                     var uAstBuilder4 = (Fake.Core.CommandLineParsing.UsageAstBuilder.Sqb) _this;
                     num = 4;
-                    num = -1640531527 + (uAstBuilder4.kew.GetHashCode(comp) + ((num << 6) + (num >> 2)));
+                    num = -1640531527 + (uAstBuilder4.content.GetHashCode(comp) + ((num << 6) + (num >> 2)));
                     return num;
                 }
                 case 5: {
                     var uAstBuilder5 = (Fake.Core.CommandLineParsing.UsageAstBuilder.Req) _this;
                     num = 5;
-                    num = -1640531527 + (uAstBuilder5.kez.GetHashCode(comp) + ((num << 6) + (num >> 2)));
+                    num = -1640531527 + (uAstBuilder5.content.GetHashCode(comp) + ((num << 6) + (num >> 2)));
                     return num;
                 }
                 case 6: {
                     var uAstBuilder6 = (Fake.Core.CommandLineParsing.UsageAstBuilder.Arg) _this;
                     num = 6;
-                    // Worked example with a null kfb: num = 6, 6 << 6 = 384, 6 >> 2 = 1, so the
+                    // Worked example with a null name: num = 6, 6 << 6 = 384, 6 >> 2 = 1, so the
                     // result is -1640531527 + 0 + 385 = -1640531142.
                     int num1 = -1640531527;
-                    string str = uAstBuilder6.kfb;
+                    string str = uAstBuilder6.name;
                     int num2;
                     if (str != null) {
                         num2 = str.GetHashCode();
@@ -90,24 +90,24 @@ namespace App.UsageAst {
                 case 8: {
                     var uAstBuilder7 = (Fake.Core.CommandLineParsing.UsageAstBuilder.Xor) _this;
                     num = 8;
-                    // kfe is folded in before kfd, the reverse of the order StructuralEquals
+                    // The right cell is folded in before the left, the reverse of the order StructuralEquals
                     // compares them in. Equal nodes still hash equal, but reordering these two
                     // lines changes the hash values.
-                    num = -1640531527 + (uAstBuilder7.kfe.GetHashCode(comp) + ((num << 6) + (num >> 2)));
-                    num = -1640531527 + (uAstBuilder7.kfd.GetHashCode(comp) + ((num << 6) + (num >> 2)));
+                    num = -1640531527 + (uAstBuilder7.right.GetHashCode(comp) + ((num << 6) + (num >> 2)));
+                    num = -1640531527 + (uAstBuilder7.left.GetHashCode(comp) + ((num << 6) + (num >> 2)));
                     return num;
                 }
                 case 9: {
                     var uAstBuilder8 = (Fake.Core.CommandLineParsing.UsageAstBuilder.Seq) _this;
                     num = 9;
-                    num = -1640531527 + (uAstBuilder8.kfh.GetHashCode(comp) + ((num << 6) + (num >> 2)));
+                    num = -1640531527 + (uAstBuilder8.cells.GetHashCode(comp) + ((num << 6) + (num >> 2)));
                     return num;
                 }
                 case 10: {
                     var uAstBuilder9 = (Fake.Core.CommandLineParsing.UsageAstBuilder.Cmd) _this;
                     num = 10;
                     int num1 = -1640531527;
-                    string str = uAstBuilder9.kfj;
+                    string str = uAstBuilder9.name;
                     int num2;
                     if (str != null) {
                         num2 = str.GetHashCode();
@@ -122,7 +122,7 @@ namespace App.UsageAst {
                 case 11: {
                     var uAstBuilder10 = (Fake.Core.CommandLineParsing.UsageAstBuilder.Ell) _this;
                     num = 11;
-                    num = -1640531527 + (uAstBuilder10.kfl.GetHashCode(comp) + ((num << 6) + (num >> 2)));
+                    num = -1640531527 + (uAstBuilder10.content.GetHashCode(comp) + ((num << 6) + (num >> 2)));
                     return num;
                 }
                 case 12:
@@ -149,12 +149,12 @@ namespace App.UsageAst {
                 case 1: {
                     var uAstBuilder1 = (Fake.Core.CommandLineParsing.UsageAstBuilder.Ano) _this;
                     var uAstBuilder2 = (Fake.Core.CommandLineParsing.UsageAstBuilder.Ano) that;
-                    // Titles are compared ordinally and null equals null. keq is only compared
+                    // Titles are compared ordinally and null equals null. The options are only compared
                     // when the titles match.
                     if (string.Equals(uAstBuilder1._title, uAstBuilder2._title))
                         return LanguagePrimitives.HashCompare
                             .GenericEqualityWithComparerIntrinsic<Fake.Core.CommandLineParsing.SafeOptions>(comp,
-                                uAstBuilder1.keq, uAstBuilder2.keq);
+                                uAstBuilder1.options, uAstBuilder2.options);
                     return false;
                 }
                 case 2: {
@@ -162,13 +162,13 @@ namespace App.UsageAst {
                     var uAstBuilder4 = (Fake.Core.CommandLineParsing.UsageAstBuilder.Sop) that;
                     return LanguagePrimitives.HashCompare
                         .GenericEqualityWithComparerIntrinsic<Fake.Core.CommandLineParsing.SafeOptions>(comp,
-                            uAstBuilder3.kes, uAstBuilder4.kes);
+                            uAstBuilder3.options, uAstBuilder4.options);
                 }
                 case 3: {
                     var uAstBuilder5 = (Fake.Core.CommandLineParsing.UsageAstBuilder.Lop) _this;
                     var uAstBuilder6 = (Fake.Core.CommandLineParsing.UsageAstBuilder.Lop) that;
-                    Fake.Core.CommandLineParsing.SafeOption arg1 = uAstBuilder5.keu;
-                    Fake.Core.CommandLineParsing.SafeOption arg2 = uAstBuilder6.keu;
+                    Fake.Core.CommandLineParsing.SafeOption arg1 = uAstBuilder5.option;
+                    Fake.Core.CommandLineParsing.SafeOption arg2 = uAstBuilder6.option;
                     // Nested values are compared with the same comp, so the caller's equality
                     // semantics carry down the whole tree.
                     return arg1.Equals(arg2, comp);
@@ -176,33 +176,33 @@ namespace App.UsageAst {
                 case 4: {
                     var uAstBuilder7 = (Fake.Core.CommandLineParsing.UsageAstBuilder.Sqb) _this;
                     var uAstBuilder8 = (Fake.Core.CommandLineParsing.UsageAstBuilder.Sqb) that;
-                    Fake.Core.CommandLineParsing.UsageAstCell arg1 = uAstBuilder7.kew;
-                    Fake.Core.CommandLineParsing.UsageAstCell arg2 = uAstBuilder8.kew;
+                    Fake.Core.CommandLineParsing.UsageAstCell arg1 = uAstBuilder7.content;
+                    Fake.Core.CommandLineParsing.UsageAstCell arg2 = uAstBuilder8.content;
                     return arg1.Equals(arg2, comp);
                 }
                 case 5: {
                     var uAstBuilder9 = (Fake.Core.CommandLineParsing.UsageAstBuilder.Req) _this;
                     var uAstBuilder10 = (Fake.Core.CommandLineParsing.UsageAstBuilder.Req) that;
-                    Fake.Core.CommandLineParsing.UsageAstCell arg1 = uAstBuilder9.kez;
-                    Fake.Core.CommandLineParsing.UsageAstCell arg2 = uAstBuilder10.kez;
+                    Fake.Core.CommandLineParsing.UsageAstCell arg1 = uAstBuilder9.content;
+                    Fake.Core.CommandLineParsing.UsageAstCell arg2 = uAstBuilder10.content;
                     return arg1.Equals(arg2, comp);
                 }
                 case 6: {
                     var uAstBuilder11 = (Fake.Core.CommandLineParsing.UsageAstBuilder.Arg) _this;
                     var uAstBuilder12 = (Fake.Core.CommandLineParsing.UsageAstBuilder.Arg) that;
-                    return string.Equals(uAstBuilder11.kfb, uAstBuilder12.kfb);
+                    return string.Equals(uAstBuilder11.name, uAstBuilder12.name);
                 }
                 case 7:
                     return true;
                 case 8: {
                     var uAstBuilder13 = (Fake.Core.CommandLineParsing.UsageAstBuilder.Xor) _this;
                     var uAstBuilder14 = (Fake.Core.CommandLineParsing.UsageAstBuilder.Xor) that;
-                    Fake.Core.CommandLineParsing.UsageAstCell arg1 = uAstBuilder13.kfd;
-                    Fake.Core.CommandLineParsing.UsageAstCell arg2 = uAstBuilder14.kfd;
-                    // kfd is checked first, and kfe is only compared when kfd matches.
+                    Fake.Core.CommandLineParsing.UsageAstCell arg1 = uAstBuilder13.left;
+                    Fake.Core.CommandLineParsing.UsageAstCell arg2 = uAstBuilder14.left;
+                    // The left cell is checked first, and the right is only compared when the left matches.
                     if (arg1.Equals(arg2, comp)) {
-                        Fake.Core.CommandLineParsing.UsageAstCell next = uAstBuilder13.kfe;
-                        var element = uAstBuilder14.kfe;
+                        Fake.Core.CommandLineParsing.UsageAstCell next = uAstBuilder13.right;
+                        var element = uAstBuilder14.right;
                         return next.Equals(element, comp);
                     }
                     return false;
@@ -210,20 +210,20 @@ namespace App.UsageAst {
                 case 9: {
                     var uAstBuilder15 = (Fake.Core.CommandLineParsing.UsageAstBuilder.Seq) _this;
                     var uAstBuilder16 = (Fake.Core.CommandLineParsing.UsageAstBuilder.Seq) that;
-                    FSharpList<UsageAstCell> arg1 = uAstBuilder15.kfh;
-                    FSharpList<UsageAstCell> arg2 = uAstBuilder16.kfh;
+                    FSharpList<UsageAstCell> arg1 = uAstBuilder15.cells;
+                    FSharpList<UsageAstCell> arg2 = uAstBuilder16.cells;
                     return arg1.Equals(arg2, comp);
                 }
                 case 10: {
                     var uAstBuilder17 = (Fake.Core.CommandLineParsing.UsageAstBuilder.Cmd) _this;
                     var uAstBuilder18 = (Fake.Core.CommandLineParsing.UsageAstBuilder.Cmd) that;
-                    return string.Equals(uAstBuilder17.kfj, uAstBuilder18.kfj);
+                    return string.Equals(uAstBuilder17.name, uAstBuilder18.name);
                 }
                 case 11: {
                     var uAstBuilder19 = (Fake.Core.CommandLineParsing.UsageAstBuilder.Ell) _this;
                     var uAstBuilder20 = (Fake.Core.CommandLineParsing.UsageAstBuilder.Ell) that;
-                    Fake.Core.CommandLineParsing.UsageAstCell arg1 = uAstBuilder19.kfl;
-                    Fake.Core.CommandLineParsing.UsageAstCell arg2 = uAstBuilder20.kfl;
+                    Fake.Core.CommandLineParsing.UsageAstCell arg1 = uAstBuilder19.content;
+                    Fake.Core.CommandLineParsing.UsageAstCell arg2 = uAstBuilder20.content;
                     return arg1.Equals(arg2, comp);
                 }
                 case 12:
@@ -248,36 +248,36 @@ namespace App.UsageAst {
                     var uAstBuilder2 = (Fake.Core.CommandLineParsing.UsageAstBuilder.Ano) obj;
                     if (string.Equals(uAstBuilder1._title, uAstBuilder2._title))
                         return LanguagePrimitives.HashCompare
-                            .GenericEqualityERIntrinsic<Fake.Core.CommandLineParsing.SafeOptions>(uAstBuilder1.keq,
-                                uAstBuilder2.keq);
+                            .GenericEqualityERIntrinsic<Fake.Core.CommandLineParsing.SafeOptions>(uAstBuilder1.options,
+                                uAstBuilder2.options);
                     return false;
                 }
                 case 2: {
                     var uAstBuilder3 = (Fake.Core.CommandLineParsing.UsageAstBuilder.Sop) _this;
                     var uAstBuilder4 = (Fake.Core.CommandLineParsing.UsageAstBuilder.Sop) obj;
                     return LanguagePrimitives.HashCompare
-                        .GenericEqualityERIntrinsic<Fake.Core.CommandLineParsing.SafeOptions>(uAstBuilder3.kes,
-                            uAstBuilder4.kes);
+                        .GenericEqualityERIntrinsic<Fake.Core.CommandLineParsing.SafeOptions>(uAstBuilder3.options,
+                            uAstBuilder4.options);
                 }
                 case 3: {
                     var uAstBuilder5 = (Fake.Core.CommandLineParsing.UsageAstBuilder.Lop) _this;
                     var uAstBuilder6 = (Fake.Core.CommandLineParsing.UsageAstBuilder.Lop) obj;
-                    return uAstBuilder5.keu.Equals(uAstBuilder6.keu);
+                    return uAstBuilder5.option.Equals(uAstBuilder6.option);
                 }
                 case 4: {
                     var uAstBuilder7 = (Fake.Core.CommandLineParsing.UsageAstBuilder.Sqb) _this;
                     var uAstBuilder8 = (Fake.Core.CommandLineParsing.UsageAstBuilder.Sqb) obj;
-                    return uAstBuilder7.kew.Equals(uAstBuilder8.kew);
+                    return uAstBuilder7.content.Equals(uAstBuilder8.content);
                 }
                 case 5: {
                     var uAstBuilder9 = (Fake.Core.CommandLineParsing.UsageAstBuilder.Req) _this;
                     var uAstBuilder10 = (Fake.Core.CommandLineParsing.UsageAstBuilder.Req) obj;
-                    return uAstBuilder9.kez.Equals(uAstBuilder10.kez);
+                    return uAstBuilder9.content.Equals(uAstBuilder10.content);
                 }
                 case 6: {
                     var uAstBuilder11 = (Fake.Core.CommandLineParsing.UsageAstBuilder.Arg) _this;
                     var uAstBuilder12 = (Fake.Core.CommandLineParsing.UsageAstBuilder.Arg) obj;
-                    return string.Equals(uAstBuilder11.kfb, uAstBuilder12.kfb);
+                    return string.Equals(uAstBuilder11.name, uAstBuilder12.name);
                 }
                 case 7:
                     return true;
@@ -285,10 +285,10 @@ namespace App.UsageAst {
                     var uAstBuilder13 = (Fake.Core.CommandLineParsing.UsageAstBuilder.Xor) _this;
                     var uAstBuilder14 = (Fake.Core.CommandLineParsing.UsageAstBuilder.Xor) obj;
                     int num;
-                    // Short-circuits: when kfd differs, kfe is not compared and the result is
+                    // Short-circuits: when the left cells differ, the right ones are not compared and the result is
                     // false.
-                    if (uAstBuilder13.kfd.Equals(uAstBuilder14.kfd)) {
-                        num = uAstBuilder13.kfe.Equals(uAstBuilder14.kfe) ? 1 : 0;
+                    if (uAstBuilder13.left.Equals(uAstBuilder14.left)) {
+                        num = uAstBuilder13.right.Equals(uAstBuilder14.right) ? 1 : 0;
                     }
                     else {
                         num = 0;
@@ -302,17 +302,17 @@ namespace App.UsageAst {
                     // The list goes through GenericEqualityERIntrinsic rather than
                     // FSharpList.Equals, so element comparison follows ER semantics.
                     return LanguagePrimitives.HashCompare
-                        .GenericEqualityERIntrinsic<FSharpList<UsageAstCell>>(uAstBuilder15.kfh, uAstBuilder16.kfh);
+                        .GenericEqualityERIntrinsic<FSharpList<UsageAstCell>>(uAstBuilder15.cells, uAstBuilder16.cells);
                 }
                 case 10: {
                     var uAstBuilder17 = (Fake.Core.CommandLineParsing.UsageAstBuilder.Cmd) _this;
                     var uAstBuilder18 = (Fake.Core.CommandLineParsing.UsageAstBuilder.Cmd) obj;
-                    return string.Equals(uAstBuilder17.kfj, uAstBuilder18.kfj);
+                    return string.Equals(uAstBuilder17.name, uAstBuilder18.name);
                 }
                 case 11: {
                     var uAstBuilder19 = (Fake.Core.CommandLineParsing.UsageAstBuilder.Ell) _this;
                     var uAstBuilder20 = (Fake.Core.CommandLineParsing.UsageAstBuilder.Ell) obj;
-                    return uAstBuilder19.kfl.Equals(uAstBuilder20.kfl);
+                    return uAstBuilder19.content.Equals(uAstBuilder20.content);
                 }
                 case 12:
                     return true;

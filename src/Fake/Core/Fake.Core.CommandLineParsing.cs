@@ -94,12 +94,12 @@ namespace Fake.Core.CommandLineParsing
         public sealed class Ano : UsageAstBuilder
         {
             internal readonly string _title;
-            internal readonly SafeOptions keq;
+            internal readonly SafeOptions options;
 
-            public Ano(string _title, SafeOptions keq) : base(1)
+            public Ano(string _title, SafeOptions options) : base(1)
             {
                 this._title = _title;
-                this.keq = keq;
+                this.options = options;
             }
         }
 
@@ -107,11 +107,11 @@ namespace Fake.Core.CommandLineParsing
         [Serializable]
         public sealed class Sop : UsageAstBuilder
         {
-            internal readonly SafeOptions kes;
+            internal readonly SafeOptions options;
 
-            public Sop(SafeOptions kes) : base(2)
+            public Sop(SafeOptions options) : base(2)
             {
-                this.kes = kes;
+                this.options = options;
             }
         }
 
@@ -119,11 +119,11 @@ namespace Fake.Core.CommandLineParsing
         [Serializable]
         public sealed class Lop : UsageAstBuilder
         {
-            internal readonly SafeOption keu;
+            internal readonly SafeOption option;
 
-            public Lop(SafeOption keu) : base(3)
+            public Lop(SafeOption option) : base(3)
             {
-                this.keu = keu;
+                this.option = option;
             }
         }
 
@@ -131,11 +131,11 @@ namespace Fake.Core.CommandLineParsing
         [Serializable]
         public sealed class Sqb : UsageAstBuilder
         {
-            internal readonly UsageAstCell kew;
+            internal readonly UsageAstCell content;
 
-            public Sqb(UsageAstCell kew) : base(4)
+            public Sqb(UsageAstCell content) : base(4)
             {
-                this.kew = kew;
+                this.content = content;
             }
         }
 
@@ -143,57 +143,57 @@ namespace Fake.Core.CommandLineParsing
         [Serializable]
         public sealed class Req : UsageAstBuilder
         {
-            internal readonly UsageAstCell kez;
+            internal readonly UsageAstCell content;
 
-            public Req(UsageAstCell kez) : base(5)
+            public Req(UsageAstCell content) : base(5)
             {
-                this.kez = kez;
+                this.content = content;
             }
         }
 
         [Serializable]
         public sealed class Arg : UsageAstBuilder
         {
-            internal readonly string kfb;
+            internal readonly string name;
 
-            public Arg(string kfb) : base(6)
+            public Arg(string name) : base(6)
             {
-                this.kfb = kfb;
+                this.name = name;
             }
         }
 
         [Serializable]
         public sealed class Xor : UsageAstBuilder
         {
-            internal readonly UsageAstCell kfd;
-            internal readonly UsageAstCell kfe;
+            internal readonly UsageAstCell left;
+            internal readonly UsageAstCell right;
 
-            public Xor(UsageAstCell kfd, UsageAstCell kfe) : base(8)
+            public Xor(UsageAstCell left, UsageAstCell right) : base(8)
             {
-                this.kfd = kfd;
-                this.kfe = kfe;
+                this.left = left;
+                this.right = right;
             }
         }
 
         [Serializable]
         public sealed class Seq : UsageAstBuilder
         {
-            internal readonly FSharpList<UsageAstCell> kfh;
+            internal readonly FSharpList<UsageAstCell> cells;
 
-            public Seq(FSharpList<UsageAstCell> kfh) : base(9)
+            public Seq(FSharpList<UsageAstCell> cells) : base(9)
             {
-                this.kfh = kfh;
+                this.cells = cells;
             }
         }
 
         [Serializable]
         public sealed class Cmd : UsageAstBuilder
         {
-            internal readonly string kfj;
+            internal readonly string name;
 
-            public Cmd(string kfj) : base(10)
+            public Cmd(string name) : base(10)
             {
-                this.kfj = kfj;
+                this.name = name;
             }
         }
 
@@ -201,11 +201,11 @@ namespace Fake.Core.CommandLineParsing
         [Serializable]
         public sealed class Ell : UsageAstBuilder
         {
-            internal readonly UsageAstCell kfl;
+            internal readonly UsageAstCell content;
 
-            public Ell(UsageAstCell kfl) : base(11)
+            public Ell(UsageAstCell content) : base(11)
             {
-                this.kfl = kfl;
+                this.content = content;
             }
         }
     }
@@ -232,20 +232,20 @@ namespace Fake.Core.CommandLineParsing
             switch (this.builder.Tag)
             {
                 case 4:
-                    cells = FSharpList<UsageAstCell>.Cons(((UsageAstBuilder.Sqb)this.builder).kew, cells);
+                    cells = FSharpList<UsageAstCell>.Cons(((UsageAstBuilder.Sqb)this.builder).content, cells);
                     break;
                 case 5:
-                    cells = FSharpList<UsageAstCell>.Cons(((UsageAstBuilder.Req)this.builder).kez, cells);
+                    cells = FSharpList<UsageAstCell>.Cons(((UsageAstBuilder.Req)this.builder).content, cells);
                     break;
                 case 8:
                     var xor = (UsageAstBuilder.Xor)this.builder;
-                    cells = FSharpList<UsageAstCell>.Cons(xor.kfd, FSharpList<UsageAstCell>.Cons(xor.kfe, cells));
+                    cells = FSharpList<UsageAstCell>.Cons(xor.left, FSharpList<UsageAstCell>.Cons(xor.right, cells));
                     break;
                 case 9:
-                    cells = ((UsageAstBuilder.Seq)this.builder).kfh;
+                    cells = ((UsageAstBuilder.Seq)this.builder).cells;
                     break;
                 case 11:
-                    cells = FSharpList<UsageAstCell>.Cons(((UsageAstBuilder.Ell)this.builder).kfl, cells);
+                    cells = FSharpList<UsageAstCell>.Cons(((UsageAstBuilder.Ell)this.builder).content, cells);
                     break;
             }
             return new UsageAst(this.builder.Tag, ListModule.Map(new UsageAstStructure.BuildAstFunc(), cells));
