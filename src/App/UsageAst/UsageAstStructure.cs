@@ -167,25 +167,19 @@ namespace App.UsageAst {
                 case 3: {
                     var uAstBuilder5 = (Fake.Core.CommandLineParsing.UsageAstBuilder.Lop) _this;
                     var uAstBuilder6 = (Fake.Core.CommandLineParsing.UsageAstBuilder.Lop) that;
-                    Fake.Core.CommandLineParsing.SafeOption arg1 = uAstBuilder5.option;
-                    Fake.Core.CommandLineParsing.SafeOption arg2 = uAstBuilder6.option;
                     // Nested values are compared with the same comp, so the caller's equality
                     // semantics carry down the whole tree.
-                    return arg1.Equals(arg2, comp);
+                    return uAstBuilder5.option.Equals(uAstBuilder6.option, comp);
                 }
                 case 4: {
                     var uAstBuilder7 = (Fake.Core.CommandLineParsing.UsageAstBuilder.Sqb) _this;
                     var uAstBuilder8 = (Fake.Core.CommandLineParsing.UsageAstBuilder.Sqb) that;
-                    Fake.Core.CommandLineParsing.UsageAstCell arg1 = uAstBuilder7.content;
-                    Fake.Core.CommandLineParsing.UsageAstCell arg2 = uAstBuilder8.content;
-                    return arg1.Equals(arg2, comp);
+                    return uAstBuilder7.content.Equals(uAstBuilder8.content, comp);
                 }
                 case 5: {
                     var uAstBuilder9 = (Fake.Core.CommandLineParsing.UsageAstBuilder.Req) _this;
                     var uAstBuilder10 = (Fake.Core.CommandLineParsing.UsageAstBuilder.Req) that;
-                    Fake.Core.CommandLineParsing.UsageAstCell arg1 = uAstBuilder9.content;
-                    Fake.Core.CommandLineParsing.UsageAstCell arg2 = uAstBuilder10.content;
-                    return arg1.Equals(arg2, comp);
+                    return uAstBuilder9.content.Equals(uAstBuilder10.content, comp);
                 }
                 case 6: {
                     var uAstBuilder11 = (Fake.Core.CommandLineParsing.UsageAstBuilder.Arg) _this;
@@ -197,22 +191,16 @@ namespace App.UsageAst {
                 case 8: {
                     var uAstBuilder13 = (Fake.Core.CommandLineParsing.UsageAstBuilder.Xor) _this;
                     var uAstBuilder14 = (Fake.Core.CommandLineParsing.UsageAstBuilder.Xor) that;
-                    Fake.Core.CommandLineParsing.UsageAstCell arg1 = uAstBuilder13.left;
-                    Fake.Core.CommandLineParsing.UsageAstCell arg2 = uAstBuilder14.left;
                     // The left cell is checked first, and the right is only compared when the left matches.
-                    if (arg1.Equals(arg2, comp)) {
-                        Fake.Core.CommandLineParsing.UsageAstCell next = uAstBuilder13.right;
-                        var element = uAstBuilder14.right;
-                        return next.Equals(element, comp);
+                    if (uAstBuilder13.left.Equals(uAstBuilder14.left, comp)) {
+                        return uAstBuilder13.right.Equals(uAstBuilder14.right, comp);
                     }
                     return false;
                 }
                 case 9: {
                     var uAstBuilder15 = (Fake.Core.CommandLineParsing.UsageAstBuilder.Seq) _this;
                     var uAstBuilder16 = (Fake.Core.CommandLineParsing.UsageAstBuilder.Seq) that;
-                    FSharpList<UsageAstCell> arg1 = uAstBuilder15.cells;
-                    FSharpList<UsageAstCell> arg2 = uAstBuilder16.cells;
-                    return arg1.Equals(arg2, comp);
+                    return uAstBuilder15.cells.Equals(uAstBuilder16.cells, comp);
                 }
                 case 10: {
                     var uAstBuilder17 = (Fake.Core.CommandLineParsing.UsageAstBuilder.Cmd) _this;
@@ -222,9 +210,7 @@ namespace App.UsageAst {
                 case 11: {
                     var uAstBuilder19 = (Fake.Core.CommandLineParsing.UsageAstBuilder.Ell) _this;
                     var uAstBuilder20 = (Fake.Core.CommandLineParsing.UsageAstBuilder.Ell) that;
-                    Fake.Core.CommandLineParsing.UsageAstCell arg1 = uAstBuilder19.content;
-                    Fake.Core.CommandLineParsing.UsageAstCell arg2 = uAstBuilder20.content;
-                    return arg1.Equals(arg2, comp);
+                    return uAstBuilder19.content.Equals(uAstBuilder20.content, comp);
                 }
                 case 12:
                     return true;
