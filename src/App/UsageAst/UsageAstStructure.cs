@@ -270,17 +270,12 @@ namespace App.UsageAst {
                 case 8: {
                     var uAstBuilder13 = (Fake.Core.CommandLineParsing.UsageAstBuilder.Xor) _this;
                     var uAstBuilder14 = (Fake.Core.CommandLineParsing.UsageAstBuilder.Xor) obj;
-                    int num;
                     // Short-circuits: when the left cells differ, the right ones are not compared and the result is
                     // false.
                     if (uAstBuilder13.left.Equals(uAstBuilder14.left)) {
-                        num = uAstBuilder13.right.Equals(uAstBuilder14.right) ? 1 : 0;
+                        return uAstBuilder13.right.Equals(uAstBuilder14.right);
                     }
-                    else {
-                        num = 0;
-                    }
-
-                    return num != 0;
+                    return false;
                 }
                 case 9: {
                     var uAstBuilder15 = (Fake.Core.CommandLineParsing.UsageAstBuilder.Seq) _this;
