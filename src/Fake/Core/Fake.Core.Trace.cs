@@ -153,7 +153,7 @@ namespace Fake.Core
         {
             global::Fake.Core.TagStatus tagStatus = (global::Fake.Core.TagStatus)obj;
             // A null obj casts without error and gives 1, the same as the typed overload.
-            return (this != null) ? (((global::Fake.Core.TagStatus)obj != null) ? ((this._tag == tagStatus._tag) ? 0 : (this._tag < tagStatus._tag ? -1 : 1)) : 1) : (((global::Fake.Core.TagStatus)obj != null) ? -1 : 0);
+            return (this != null) ? ((tagStatus != null) ? ((this._tag == tagStatus._tag) ? 0 : (this._tag < tagStatus._tag ? -1 : 1)) : 1) : ((tagStatus != null) ? -1 : 0);
         }
 
         public int GetHashCode(global::System.Collections.IEqualityComparer comp)
