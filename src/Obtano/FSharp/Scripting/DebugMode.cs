@@ -182,13 +182,13 @@ namespace Obtano.FSharp.Scripting
     public Int32 CompareTo(object obj, IComparer comp)
     {
       // The comparer is ignored, because the case tag alone fixes the order.
-      var objTmp = (DebugMode)obj;
+      var that = (DebugMode)obj;
       if (this != null)
       {
-        if ((DebugMode)obj != null)
+        if (that != null)
         {
           Int32 tag1 = _tag;
-          Int32 tag2 = objTmp._tag;
+          Int32 tag2 = that._tag;
           if (tag1 == tag2)
           {
             return 0;
@@ -203,7 +203,7 @@ namespace Obtano.FSharp.Scripting
           return 1;
         }
       }
-      else if ((DebugMode)obj != null)
+      else if (that != null)
       {
         return -1;
       }
@@ -271,13 +271,13 @@ namespace Obtano.FSharp.Scripting
     }
     public sealed override bool Equals(object obj)
     {
-      var tmp = obj as DebugMode;
-      if (tmp is null)
+      var that = obj as DebugMode;
+      if (that is null)
       {
         // Null, or an object of any other type, is never equal to this instance.
         return false;
       }
-      return Equals(tmp);
+      return Equals(that);
     }
   }
 }
