@@ -26,7 +26,6 @@ namespace App.UsageAst {
                     num = -1640531527 + (LanguagePrimitives.HashCompare
                             .GenericHashWithComparerIntrinsic<Fake.Core.CommandLineParsing.SafeOptions>(comp,
                                 uAstBuilder1.options) + ((num << 6) + (num >> 2)));
-                    int num1 = -1640531527;
                     string str = uAstBuilder1._title;
                     int num2;
                     // A null title counts as 0. String hashes use string.GetHashCode, not comp, so
@@ -38,7 +37,7 @@ namespace App.UsageAst {
                         num2 = 0;
                     }
 
-                    num = num1 + (num2 + ((num << 6) + (num >> 2)));
+                    num = -1640531527 + (num2 + ((num << 6) + (num >> 2)));
                     return num;
                 }
                 case 2: {
@@ -72,7 +71,6 @@ namespace App.UsageAst {
                     num = 6;
                     // Worked example with a null name: num = 6, 6 << 6 = 384, 6 >> 2 = 1, so the
                     // result is -1640531527 + 0 + 385 = -1640531142.
-                    int num1 = -1640531527;
                     string str = uAstBuilder6.name;
                     int num2;
                     if (str != null) {
@@ -82,7 +80,7 @@ namespace App.UsageAst {
                         num2 = 0;
                     }
 
-                    num = num1 + (num2 + ((num << 6) + (num >> 2)));
+                    num = -1640531527 + (num2 + ((num << 6) + (num >> 2)));
                     return num;
                 }
                 case 7:
@@ -106,7 +104,6 @@ namespace App.UsageAst {
                 case 10: {
                     var uAstBuilder9 = (Fake.Core.CommandLineParsing.UsageAstBuilder.Cmd) _this;
                     num = 10;
-                    int num1 = -1640531527;
                     string str = uAstBuilder9.name;
                     int num2;
                     if (str != null) {
@@ -116,7 +113,7 @@ namespace App.UsageAst {
                         num2 = 0;
                     }
 
-                    num = num1 + (num2 + ((num << 6) + (num >> 2)));
+                    num = -1640531527 + (num2 + ((num << 6) + (num >> 2)));
                     return num;
                 }
                 case 11: {
