@@ -21,7 +21,7 @@ namespace App.UsageAst {
                 case 1: {
                     var uAstBuilder1 = (Fake.Core.CommandLineParsing.UsageAstBuilder.Ano) _this;
                     num = 1;
-                    // The fold order is part of the value: the options are mixed in before the title.
+                    // The fold order is part of the value: options are mixed in before the title.
                     // Swapping the two steps changes every hash for this case.
                     num = -1640531527 + (LanguagePrimitives.HashCompare
                             .GenericHashWithComparerIntrinsic<Fake.Core.CommandLineParsing.SafeOptions>(comp,
@@ -88,7 +88,7 @@ namespace App.UsageAst {
                 case 8: {
                     var uAstBuilder7 = (Fake.Core.CommandLineParsing.UsageAstBuilder.Xor) _this;
                     num = 8;
-                    // The right cell is folded in before the left, the reverse of the order StructuralEquals
+                    // right is folded in before left, the reverse of the order StructuralEquals
                     // compares them in. Equal nodes still hash equal, but reordering these two
                     // lines changes the hash values.
                     num = -1640531527 + (uAstBuilder7.right.GetHashCode(comp) + ((num << 6) + (num >> 2)));
@@ -146,7 +146,7 @@ namespace App.UsageAst {
                 case 1: {
                     var uAstBuilder1 = (Fake.Core.CommandLineParsing.UsageAstBuilder.Ano) _this;
                     var uAstBuilder2 = (Fake.Core.CommandLineParsing.UsageAstBuilder.Ano) that;
-                    // Titles are compared ordinally and null equals null. The options are only compared
+                    // Titles compare ordinally and null equals null. The options are only compared
                     // when the titles match.
                     if (string.Equals(uAstBuilder1._title, uAstBuilder2._title))
                         return LanguagePrimitives.HashCompare
@@ -188,7 +188,7 @@ namespace App.UsageAst {
                 case 8: {
                     var uAstBuilder13 = (Fake.Core.CommandLineParsing.UsageAstBuilder.Xor) _this;
                     var uAstBuilder14 = (Fake.Core.CommandLineParsing.UsageAstBuilder.Xor) that;
-                    // The left cell is checked first, and the right is only compared when the left matches.
+                    // left is checked first, and right is only compared when left matches.
                     if (uAstBuilder13.left.Equals(uAstBuilder14.left, comp)) {
                         return uAstBuilder13.right.Equals(uAstBuilder14.right, comp);
                     }
@@ -267,7 +267,7 @@ namespace App.UsageAst {
                 case 8: {
                     var uAstBuilder13 = (Fake.Core.CommandLineParsing.UsageAstBuilder.Xor) _this;
                     var uAstBuilder14 = (Fake.Core.CommandLineParsing.UsageAstBuilder.Xor) obj;
-                    // Short-circuits: when the left cells differ, the right ones are not compared and the result is
+                    // Short-circuits: when left differs, right is not compared and the result is
                     // false.
                     if (uAstBuilder13.left.Equals(uAstBuilder14.left)) {
                         return uAstBuilder13.right.Equals(uAstBuilder14.right);
